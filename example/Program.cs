@@ -24,7 +24,7 @@ while ((line = Console.ReadLine()) != null)
     {
         for (int i = 0; i < steps && go.activeSelf; i++)
         {
-            Time.smoothDeltaTime = 0.02f;
+            Time.fixedDeltaTime = 0.02f;
             go.SendMessage("FixedUpdate");
         }
     }

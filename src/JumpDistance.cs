@@ -89,7 +89,7 @@ public class JumpDistance : MonoBehaviour
         if (stage == "direction")
         {
             
-            float deg = rotationFactor * Time.smoothDeltaTime;
+            float deg = rotationFactor * Time.fixedDeltaTime;
             if (directionJump == -1)
             {
                 currentRotation -= deg;
@@ -112,7 +112,7 @@ public class JumpDistance : MonoBehaviour
         {
 
             float currentSize;
-            float amount = scaleFactor * Time.smoothDeltaTime;
+            float amount = scaleFactor * Time.fixedDeltaTime;
             if (directionPower == "grow")
             {
                 currentSize = arrow.fillAmount + amount;

@@ -73,7 +73,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float smoothDeltaTime;
+        public static float fixedDeltaTime;
     }
 }
 

@@ -22,7 +22,7 @@ public class JumpDistanceTests
 
     void Step(float seconds)
     {
-        Time.smoothDeltaTime = seconds;
+        Time.fixedDeltaTime = seconds;
         go.SendMessage("FixedUpdate");
     }
 
