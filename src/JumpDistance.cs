@@ -22,7 +22,7 @@ public class JumpDistance : MonoBehaviour
     public float m_RotateInterval;
     public GameObject fieball;
     
-    private Renderer _r;
+    private Renderer _renderer;
     private float currentRotation = 0;
     private float rotationFactor;
     private bool paused = false;
@@ -52,7 +52,7 @@ public class JumpDistance : MonoBehaviour
         // One full fill from 0 to 1 takes m_GrowInterval seconds, so it must be nonzero.
         scaleFactor = 1 / m_GrowInterval;
         Reset();
-        _r = arrow.GetComponentInParent<Renderer>();
+        _renderer = arrow.GetComponentInParent<Renderer>();
         transform.rotation = Quaternion.identity;
         currentRotation = 0;
         // The swing speed in degrees per second, so each sweep from centre to edge takes
